@@ -7,4 +7,11 @@ namespace Syvalor.Libs.Validator.Interfaces
     {
         string Validate(TProperty property);
     }
+
+    /// <summary>
+    /// Non-generic base under which properties store their rules.
+    /// </summary>
+    public interface IPropertyRule
+    {
+    }
 }

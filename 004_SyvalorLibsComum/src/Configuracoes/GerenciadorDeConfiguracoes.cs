@@ -31,7 +31,7 @@ namespace Syvalor.Libs.Comum.Configuracoes
         /// </summary>
         private IList<ConfiguracaoGeral> Recuperar()
         {
-            if (!_arquivoConfiguracaoGeral.Exists)
+            if (!File.Exists(_arquivoConfiguracaoGeral.FullName))
             {
                 _arquivoConfiguracaoGeral.Create().Dispose();
             }
@@ -70,7 +70,7 @@ namespace Syvalor.Libs.Comum.Configuracoes
 
         public ConfiguracaoLocal RecuperarConfiguracaoLocal()
         {
-            if (!_arquivoConfiguracaoLocal.Exists)
+            if (!File.Exists(_arquivoConfiguracaoLocal.FullName))
             {
                 _arquivoConfiguracaoLocal.Create().Dispose();
             }

@@ -10,4 +10,11 @@ namespace Syvalor.Libs.Cqrs.Interfaces
     {
         Task<ICommandOutput> Handle(T command);
     }
+
+    /// <summary>
+    /// Non-generic base by which the mediator finds handlers in an assembly.
+    /// </summary>
+    public interface ICommandHandler
+    {
+    }
 }
