@@ -8,6 +8,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using System.Xml;
 using Xunit;
 using ZXing;
@@ -54,7 +55,7 @@ namespace Syvalor.Libs.Tests
         }
 
         [Fact]
-        public void ArquivosSaoLidosECompactados()
+        public async Task ArquivosSaoLidosECompactados()
         {
             var pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "syvalor-arquivos-" + Guid.NewGuid())).FullName;
             var a = new FileInfo(Path.Combine(pasta, "a.txt"));
@@ -63,8 +64,8 @@ namespace Syvalor.Libs.Tests
             var b = new FileInfo(Path.Combine(sub.FullName, "b.xml"));
             File.WriteAllText(b.FullName, "<b/>");
 
-            Assert.Equal("conteúdo a", a.GetStringAsync().Result);
-            Assert.Equal(string.Empty, new FileInfo(Path.Combine(pasta, "nada.txt")).GetStringAsync().Result);
+            Assert.Equal("conteúdo a", await a.GetStringAsync());
+            Assert.Equal(string.Empty, await new FileInfo(Path.Combine(pasta, "nada.txt")).GetStringAsync());
 
             var destino = Path.Combine(pasta, "um.zip");
             File.WriteAllText(destino, "antigo");

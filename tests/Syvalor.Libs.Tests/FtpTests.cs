@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Syvalor.Libs.Tests
@@ -47,16 +48,15 @@ namespace Syvalor.Libs.Tests
         }
 
         [Fact]
-        public void EnviarViaFtpEntregaOArquivoEFalhaComSenhaErrada()
+        public async Task EnviarViaFtpEntregaOArquivoEFalhaComSenhaErrada()
         {
             var arquivo = new FileInfo(Path.Combine(Path.GetTempPath(), $"syvalor-{Guid.NewGuid()}.txt"));
             File.WriteAllText(arquivo.FullName, "conteúdo enviado");
 
-            arquivo.EnviarViaFtp($"ftp://127.0.0.1:{_porta}/entrada", "syvalor", "segredo").Wait(TimeSpan.FromSeconds(30));
+            await arquivo.EnviarViaFtp($"ftp://127.0.0.1:{_porta}/entrada", "syvalor", "segredo");
             Assert.Equal("conteúdo enviado", File.ReadAllText(Path.Combine(_raiz, "entrada", arquivo.Name)));
 
-            var falha = Assert.Throws<AggregateException>(() => arquivo.EnviarViaFtp($"ftp://127.0.0.1:{_porta}/entrada", "syvalor", "errada").Wait(TimeSpan.FromSeconds(30)));
-            Assert.IsType<WebException>(falha.InnerException);
+            await Assert.ThrowsAsync<WebException>(() => arquivo.EnviarViaFtp($"ftp://127.0.0.1:{_porta}/entrada", "syvalor", "errada"));
         }
 
         public void Dispose()

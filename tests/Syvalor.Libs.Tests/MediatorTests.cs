@@ -79,67 +79,67 @@ namespace Syvalor.Libs.Tests
         private static CadastrarCliente Valido(string nome = "Ana") => new CadastrarCliente { Nome = nome, Cpf = "52998224725" };
 
         [Fact]
-        public void SendEntregaOComandoAoSeuHandler()
+        public async Task SendEntregaOComandoAoSeuHandler()
         {
             var comando = Valido();
-            var saida = Mediator(x => x.WithHandlersFromAssemblyOf<CadastrarClienteHandler>()).Send(comando).Result;
+            var saida = await Mediator(x => x.WithHandlersFromAssemblyOf<CadastrarClienteHandler>()).Send(comando);
             Assert.True(comando.Recebido);
             Assert.Equal(ECommandOutputType.Success, saida.Type);
             Assert.Equal(new[] { "Ana cadastrado" }, saida.Messages);
         }
 
         [Fact]
-        public void ValidacaoParaOComandoInvalidoComTodasAsMensagens()
+        public async Task ValidacaoParaOComandoInvalidoComTodasAsMensagens()
         {
             var mediator = Mediator(x => x.WithHandlersFromAssemblyOf<CadastrarClienteHandler>().WithValidatorsFromAssemblyOf<CadastrarClienteValidator>());
             var invalido = new CadastrarCliente { Nome = "", Cpf = "52998224724" };
-            var saida = mediator.Send(invalido).Result;
+            var saida = await mediator.Send(invalido);
             Assert.False(invalido.Recebido);
             Assert.Equal(ECommandOutputType.Warning, saida.Type);
             Assert.Equal(new[] { "Nome obrigatório", "CPF inválido" }, saida.Messages);
 
             var valido = Valido();
-            Assert.Equal(ECommandOutputType.Success, mediator.Send(valido).Result.Type);
+            Assert.Equal(ECommandOutputType.Success, (await mediator.Send(valido)).Type);
             Assert.True(valido.Recebido);
         }
 
         [Fact]
-        public void MiddlewareParaOuDeixaPassarOComando()
+        public async Task MiddlewareParaOuDeixaPassarOComando()
         {
             var mediator = Mediator(x => x.WithHandlersFromAssemblyOf<CadastrarClienteHandler>().AddMiddleware<ParadaMiddleware>());
             var parado = Valido("parar");
-            var saida = mediator.Send(parado).Result;
+            var saida = await mediator.Send(parado);
             Assert.False(parado.Recebido);
             Assert.Equal(ECommandOutputType.Information, saida.Type);
             Assert.Equal(new[] { "parado" }, saida.Messages);
 
-            Assert.Equal(ECommandOutputType.Success, mediator.Send(Valido("nulo")).Result.Type);
-            Assert.Equal(ECommandOutputType.Success, mediator.Send(Valido("Ana")).Result.Type);
+            Assert.Equal(ECommandOutputType.Success, (await mediator.Send(Valido("nulo"))).Type);
+            Assert.Equal(ECommandOutputType.Success, (await mediator.Send(Valido("Ana"))).Type);
         }
 
         [Fact]
-        public void LoteEnviaCadaComandoAoSerPercorrido()
+        public async Task LoteEnviaCadaComandoAoSerPercorrido()
         {
             var mediator = Mediator(x => x.WithHandlersFromAssemblyOf<CadastrarClienteHandler>());
             var comandos = new[] { Valido("Ana"), Valido("Bia") };
             var tarefas = mediator.Send(comandos.AsEnumerable());
             Assert.DoesNotContain(comandos, x => x.Recebido);
 
-            var saidas = tarefas.Select(x => x.Result.Messages.Single()).ToList();
+            var saidas = (await Task.WhenAll(tarefas)).Select(x => x.Messages.Single());
             Assert.Equal(new[] { "Ana cadastrado", "Bia cadastrado" }, saidas);
             Assert.All(comandos, x => Assert.True(x.Recebido));
         }
 
         [Fact]
-        public void FalhasVoltamComoSaidaDeErro()
+        public async Task FalhasVoltamComoSaidaDeErro()
         {
             var mediator = Mediator(x => x.WithHandlersFromAssemblyOf<CadastrarClienteHandler>());
 
-            var semHandler = mediator.Send(new SemHandler()).Result;
+            var semHandler = await mediator.Send(new SemHandler());
             Assert.Equal(ECommandOutputType.Error, semHandler.Type);
             Assert.Contains(nameof(SemHandler), semHandler.Messages.Single());
 
-            var falha = mediator.Send(new ExcluirCliente()).Result;
+            var falha = await mediator.Send(new ExcluirCliente());
             Assert.Equal(ECommandOutputType.Error, falha.Type);
             Assert.Equal(new[] { "cliente em uso" }, falha.Messages);
         }

@@ -237,8 +237,8 @@ namespace Metro.WPFReportViewer.Controls
         }
 
         /// <summary>
-        /// Assigning a collection does not apply it here. Parameters are applied when ReportPath
-        /// changes or when this collection later changes.
+        /// Parameters are applied when a collection is assigned, when it later changes and when
+        /// ReportPath changes.
         /// </summary>
         private static void OnReportParametersChanged(DependencyObject dObj, DependencyPropertyChangedEventArgs args)
         {
@@ -249,6 +249,11 @@ namespace Metro.WPFReportViewer.Controls
             if (reportViewer.Parameters == null)
             {
                 return;
+            }
+            if (reportViewer.Parameters.Any())
+            {
+                reportViewer.WFReportViewer.LocalReport.SetParameters(reportViewer.Parameters);
+                reportViewer.Refresh();
             }
 
             reportViewer.Parameters.CollectionChanged += (Obj, props) =>

@@ -12,11 +12,12 @@ namespace Syvalor.Libs.Comum.Dialogs
     }
 
     /// <summary>
-    /// The user's answer to a dialog, either confirming or declining.
+    /// The user's answer to a dialog, either confirming or declining; Incomplete when it closed without one.
     /// </summary>
     public enum MessageDialogResponse
     {
         Positive,
-        Negative
+        Negative,
+        Incomplete
     }
 }

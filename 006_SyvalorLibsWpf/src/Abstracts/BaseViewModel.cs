@@ -83,19 +83,19 @@ namespace Syvalor.Libs.Wpf.Abstracts
                 default:
                     return;
 
-                case ECommandOutputType.REPLY:
+                case ECommandOutputType.Information:
                     Notificate(response.Messages, NotificationType.Information, notificationArea, null, notificationOpenTimeInSeconds);
                     break;
 
-                case ECommandOutputType.SUCCESS:
+                case ECommandOutputType.Success:
                     Notificate(response.Messages, NotificationType.Success, notificationArea, null, notificationOpenTimeInSeconds);
                     break;
 
-                case ECommandOutputType.ERROR:
+                case ECommandOutputType.Error:
                     Notificate(response.Messages, NotificationType.Error, notificationArea, null, notificationOpenTimeInSeconds);
                     break;
 
-                case ECommandOutputType.WARNING:
+                case ECommandOutputType.Warning:
                     Notificate(response.Messages, NotificationType.Warning, notificationArea, null, notificationOpenTimeInSeconds);
                     break;
             }

@@ -54,7 +54,7 @@ namespace Syvalor.Libs.Wpf.Dialogs
         }
 
         /// <summary>
-        /// In the XAML, the negative button is visible only when Type is YesNo.
+        /// In the XAML, the negative button is visible only when Type is Question.
         /// </summary>
         public MessageDialogType Type
         {
@@ -83,12 +83,12 @@ namespace Syvalor.Libs.Wpf.Dialogs
         }
 
         /// <summary>
-        /// For YesNo the choice goes out through DialogResponseChanged and the window stays open.
+        /// For Question the choice goes out through DialogResponseChanged and the window stays open.
         /// Any other type just closes, ignoring which button was pressed.
         /// </summary>
         public ICommand SetResponse => new DelegateCommand<MessageDialogResponse?>(response =>
         {
-            if (Type == MessageDialogType.YesNo)
+            if (Type == MessageDialogType.Question)
             {
                 DialogResponseChanged?.Invoke(response);
             }

@@ -369,7 +369,7 @@ namespace Syvalor.Libs.Wpf.Services
             return selectedItem;
         }
 
-        public (bool InputConfirmed, string Value) ShowInputBox(Window owner, string title = "ENTRADA", string watermark = "INSIRA ALGUM VALOR", int width = 400)
+        public (bool ok, string textValue) ShowInputBox(Window owner, string title = "ENTRADA", string watermark = "INSIRA ALGUM VALOR", int width = 400)
         {
             var view = new InputBoxWindow(title, watermark)
             {
