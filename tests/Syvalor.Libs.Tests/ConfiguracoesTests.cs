@@ -97,7 +97,15 @@ namespace Syvalor.Libs.Tests
             local.HabilitarFarmaciasApp = true;
             Assert.Equal(nameof(ConfiguracaoLocal.HabilitarFarmaciasApp), nome);
 
-            var conexao = new ConfiguracaoConexao { Servidor = "srv", Porta = 3306, Banco = "db", Usuario = "u", Senha = "p" };
+            var conexao = new ConfiguracaoConexao();
+            nomes.Clear();
+            conexao.PropertyChanged += (s, e) => nomes.Add(e.PropertyName);
+            conexao.Servidor = "srv";
+            conexao.Porta = 3306;
+            conexao.Banco = "db";
+            conexao.Usuario = "u";
+            conexao.Senha = "p";
+            Assert.Equal(new[] { "Servidor", "Porta", "Banco", "Usuario", "Senha" }, nomes);
             Assert.Equal("Server=srv;Port=3306;Database=db;Uid=u;Pwd=p;Convert Zero Datetime=true", conexao.ConnectionString());
         }
     }
