@@ -11,14 +11,18 @@ namespace Syvalor.Libs.Comum.Util
     /// </summary>
     public static class Crypt
     {
-        private const string Senha = "Syvalor.Libs.Comum";
-        private static readonly byte[] Salt = Encoding.UTF8.GetBytes("Syvalor.Libs.Comum.Configuracoes");
+        private static readonly byte[] Chave = DerivarChave();
+
+        private static byte[] DerivarChave()
+        {
+            using (var chave = new Rfc2898DeriveBytes("Syvalor.Libs.Comum", Encoding.UTF8.GetBytes("Syvalor.Libs.Comum.Configuracoes"), 10000))
+                return chave.GetBytes(32);
+        }
 
         private static Aes CriarAes()
         {
             var aes = Aes.Create();
-            using (var chave = new Rfc2898DeriveBytes(Senha, Salt, 10000))
-                aes.Key = chave.GetBytes(32);
+            aes.Key = Chave;
             return aes;
         }
 
