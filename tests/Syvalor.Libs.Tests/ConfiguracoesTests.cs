@@ -1,7 +1,9 @@
 using Newtonsoft.Json;
 using Syvalor.Libs.Comum.Configuracoes;
 using Syvalor.Libs.Comum.Enums;
+using Syvalor.Libs.Comum.Extensoes;
 using Syvalor.Libs.Comum.Util;
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
@@ -61,7 +63,7 @@ namespace Syvalor.Libs.Tests
             local.FilialPadrao = 4;
             local.Conexao.Servidor = "db.local";
             local.Conexao.Porta = 3307;
-            local.ConfiguracoesSefaz.Add(new ConfiguracaoSefaz { Uf = EEstado.SP, CertificadoTipo = ETipoCertificado.A1Arquivo, CertificadoArquivo = "cert.pfx" });
+            local.ConfiguracoesSefaz.Add(new ConfiguracaoSefaz { Uf = EEstado.SP, CertificadoTipo = ETipoCertificado.A1Arquivo, CertificadoArquivo = "cert.pfx", VersaoCTe = EVersaoCTe.Ve200, Validade = DateTime.Now.AddYears(1) });
             gerenciador.Salvar(local);
 
             var recuperada = gerenciador.RecuperarConfiguracaoLocal();
@@ -71,6 +73,9 @@ namespace Syvalor.Libs.Tests
             var sefaz = Assert.Single(recuperada.ConfiguracoesSefaz);
             Assert.Equal(EEstado.SP, sefaz.Uf);
             Assert.Equal(local.ConfiguracoesSefaz[0].Id, sefaz.Id);
+            Assert.NotEqual(EVersaoCTe.Ve000, sefaz.VersaoCTe);
+            Assert.Equal("2.00", sefaz.VersaoCTe.ObterDescricao());
+            Assert.False(((ConfiguracaoSefaz)sefaz.Clone()).Vencido);
             Assert.DoesNotContain("db.local", File.ReadAllText(ArquivoLocal));
         }
 

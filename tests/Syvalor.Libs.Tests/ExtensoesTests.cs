@@ -101,6 +101,7 @@ namespace Syvalor.Libs.Tests
             Assert.Equal(2.35m, ((decimal?)2.345m).Arredondar(2));
             Assert.Equal(2.38m, 2.389m.ArredondarParaBaixo(2));
             Assert.Equal(-2.38m, (-2.389m).ArredondarParaBaixo(2));
+            Assert.Equal(30000000.12m, 30000000.129m.ArredondarParaBaixo(2));
         }
 
         [Fact]
@@ -108,6 +109,7 @@ namespace Syvalor.Libs.Tests
         {
             Assert.Equal("N/A", EEstado.NA.ObterDescricao());
             Assert.Equal("SP", EEstado.SP.ObterDescricao());
+            Assert.Equal("Rodoviário reboque", EMDFeTipoUnidadeTransporte.RodoviarioReboque.ObterDescricao());
             Assert.Equal("A1 em arquivo", ETipoCertificado.A1Arquivo.ObterAtributo<DescriptionAttribute>().Description);
             Assert.Null(EEstado.SP.ObterAtributo<DescriptionAttribute>());
             Assert.Equal(ECfopSaida.Cfop5101, ECfopEntrada.Cfop5101.ConverterUsandoValorIteiro<ECfopSaida>());

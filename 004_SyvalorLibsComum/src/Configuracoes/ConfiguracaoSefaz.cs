@@ -282,8 +282,7 @@ namespace Syvalor.Libs.Comum.Configuracoes
 
         /// <summary>
         /// Property order matters: CertificadoArquivo is set before CertificadoTipo, so for
-        /// A1Repositorio or A3 the type setter nulls the copied file and password. Validade is not
-        /// copied, so the clone has DateTime.MinValue and reads as expired.
+        /// A1Repositorio or A3 the type setter nulls the copied file and password.
         /// </summary>
         public object Clone()
         {
@@ -309,6 +308,7 @@ namespace Syvalor.Libs.Comum.Configuracoes
                 Cnpj = this.Cnpj,
                 MdfeInicial = this.MdfeInicial,
                 SerieMDFe = this.SerieMDFe,
+                Validade = this.Validade,
 
             };
         }

@@ -483,7 +483,7 @@ namespace Syvalor.Libs.Comum.Enums
         NA = 0,
         [Description("Rodoviário tração")]
         RodoviarioTracao = 1,
-        [Description("Rodoviário tração")]
+        [Description("Rodoviário reboque")]
         RodoviarioReboque = 2,
         Navio = 3,
         Balsa = 4,
@@ -622,7 +622,7 @@ namespace Syvalor.Libs.Comum.Enums
         [Description("N/A")]
         Ve000 = 0,
         [Description("2.00")]
-        Ve200 = 0,
+        Ve200 = 2,
         [Description("3.00")]
         Ve300 = 1
     }

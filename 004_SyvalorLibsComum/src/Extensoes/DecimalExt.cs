@@ -55,11 +55,11 @@ namespace Syvalor.Libs.Comum.Extensoes
         public static decimal ArredondarParaBaixo(this decimal valor, int casasDecimais)
         {
             // Truncates toward zero, so 2.389 at 2 places gives 238 / 100 = 2.38, and -2.389 gives
-            // -2.38; the scaled value must fit in an int or the cast overflows.
+            // -2.38.
             decimal powValues = (decimal)Math.Pow(10, casasDecimais);
-            int result = (int)Math.Truncate(powValues * valor);
+            decimal result = Math.Truncate(powValues * valor);
 
-            return powValues > 0 ? (decimal)result / powValues : 0;
+            return powValues > 0 ? result / powValues : 0;
         }
     }
 }

@@ -95,7 +95,7 @@ namespace Syvalor.Libs.Comum.Extensoes
         /// <returns></returns>
         public static bool IsCpf(this string value)
         {
-            if (value.Length != 11)
+            if (value.Length != 11 || value.Distinct().Count() == 1)
                 return false;
 
             var digits = value.Select(x => Convert.ToInt32(x.ToString())).ToArray();
@@ -115,7 +115,7 @@ namespace Syvalor.Libs.Comum.Extensoes
         {
             // Expects exactly 14 digits with no mask; a dot, slash or dash makes the conversion
             // throw.
-            if (value.Length != 14)
+            if (value.Length != 14 || value.Distinct().Count() == 1)
                 return false;
             var digits = value.Select(x => Convert.ToInt32(x.ToString())).ToArray();
 
@@ -170,8 +170,9 @@ namespace Syvalor.Libs.Comum.Extensoes
         {
             using (var barcode = new Barcode())
             using (var memory = new System.IO.MemoryStream())
+            using (var image = barcode.Encode(TYPE.CODE128C, value, Color.Black, Color.White, 620, 100))
             {
-                barcode.Encode(TYPE.CODE128C, value, Color.Black, Color.White, 620, 100).Save(memory, System.Drawing.Imaging.ImageFormat.Bmp);
+                image.Save(memory, System.Drawing.Imaging.ImageFormat.Bmp);
                 return memory.ToArray();
             }
         }
@@ -187,9 +188,10 @@ namespace Syvalor.Libs.Comum.Extensoes
             using (QRCodeData qrCodeData = qrGenerator.CreateQrCode(value, QRCodeGenerator.ECCLevel.Q))
             using (QRCode qrCode = new QRCode(qrCodeData))
             using (var memory = new System.IO.MemoryStream())
+            using (var bitmap = qrCode.GetGraphic(100))
             {
                 // PNG keeps the QR modules sharp and makes a smaller file than BMP.
-                qrCode.GetGraphic(100).Save(memory, System.Drawing.Imaging.ImageFormat.Png);
+                bitmap.Save(memory, System.Drawing.Imaging.ImageFormat.Png);
                 return memory.ToArray();
             }
         }
