@@ -8,6 +8,7 @@ namespace Prism.Ioc
     public interface IContainerRegistry
     {
         IContainerRegistry Register(Type from, Type to);
+        IContainerRegistry Register(Type from, Type to, string name);
         IContainerRegistry Register<TFrom, TTo>() where TTo : TFrom;
         IContainerRegistry Register<T>();
         IContainerRegistry RegisterInstance<T>(T instance);
@@ -16,6 +17,7 @@ namespace Prism.Ioc
     public interface IContainerExtension : IContainerRegistry
     {
         object Resolve(Type type);
+        object Resolve(Type type, string name);
         T Resolve<T>();
     }
 }
@@ -25,7 +27,7 @@ namespace Prism.Unity.Ioc
     using Prism.Ioc;
 
     /// <summary>
-    /// Unnamed, transient registrations in the Unity container; it registers itself as
+    /// Transient registrations in the Unity container, unnamed unless a name is given; it registers itself as
     /// IContainerExtension, so classes that take one in their constructor resolve.
     /// </summary>
     public class UnityContainerExtension : IContainerExtension
@@ -42,9 +44,11 @@ namespace Prism.Unity.Ioc
 
         public IUnityContainer Instance { get; }
 
-        public IContainerRegistry Register(Type from, Type to)
+        public IContainerRegistry Register(Type from, Type to) => Register(from, to, null);
+
+        public IContainerRegistry Register(Type from, Type to, string name)
         {
-            Instance.RegisterType(from, to);
+            Instance.RegisterType(from, to, name);
             return this;
         }
 
@@ -59,6 +63,8 @@ namespace Prism.Unity.Ioc
         }
 
         public object Resolve(Type type) => Instance.Resolve(type);
+
+        public object Resolve(Type type, string name) => Instance.Resolve(type, name);
 
         public T Resolve<T>() => Instance.Resolve<T>();
     }

@@ -36,6 +36,13 @@ namespace Syvalor.Libs.Tests
         public CadastrarClienteValidator()
         {
             Property(x => x.Nome).IsNotNullOrEmpty("Nome obrigatório");
+        }
+    }
+
+    public class CadastrarClienteCpfValidator : AbstractValidator<CadastrarCliente>
+    {
+        public CadastrarClienteCpfValidator()
+        {
             Property(x => x.Cpf).IsCpf("CPF inválido");
         }
     }
@@ -115,6 +122,10 @@ namespace Syvalor.Libs.Tests
 
             Assert.Equal(ECommandOutputType.Success, (await mediator.Send(Valido("nulo"))).Type);
             Assert.Equal(ECommandOutputType.Success, (await mediator.Send(Valido("Ana"))).Type);
+
+            mediator = Mediator(x => x.WithHandlersFromAssemblyOf<CadastrarClienteHandler>().AddMiddleware<ParadaMiddleware>().WithValidatorsFromAssemblyOf<CadastrarClienteValidator>());
+            Assert.Equal(ECommandOutputType.Information, (await mediator.Send(Valido("parar"))).Type);
+            Assert.Equal(ECommandOutputType.Warning, (await mediator.Send(Valido(""))).Type);
         }
 
         [Fact]

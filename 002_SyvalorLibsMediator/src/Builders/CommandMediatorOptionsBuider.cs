@@ -39,7 +39,8 @@ namespace Syvalor.Libs.Mediator.Builders
         }
 
         /// <summary>
-        /// No duplicate check here; adding the same middleware twice registers it twice.
+        /// No duplicate check here; adding the same middleware twice lists it twice, though the
+        /// container keeps one registration under its name.
         /// </summary>
         public CommandMediatorOptionsBuider AddMiddleware<T>() where T : ICommandMediatorMiddleware
         {
@@ -57,7 +58,7 @@ namespace Syvalor.Libs.Mediator.Builders
                 .Assembly
                 .GetTypes()
                 .Where((x) => x.BaseType?.GetInterfaces()?.Contains(typeof(IValidator)) == true)
-                .Where(x => !_handlerTypes.Any(y => y.FullName == x.FullName));
+                .Where(x => !_validatorTypes.Any(y => y.FullName == x.FullName));
 
             _validatorTypes.AddRange(validators);
 

@@ -23,7 +23,7 @@ namespace Syvalor.Libs.Mediator.Extensions
             {
                 foreach (var registration in container.Instance.Registrations.Where(x => x.RegisteredType == typeof(T)))
                 {
-                    yield return extension.Resolve(registration.RegisteredType) as T;
+                    yield return extension.Resolve(registration.RegisteredType, registration.Name) as T;
                 }
             }
         }
@@ -37,12 +37,13 @@ namespace Syvalor.Libs.Mediator.Extensions
             var options = builder.Build();
 
             // Each type is registered under every interface it implements, so a middleware or
-            // handler becomes resolvable through all of them.
+            // handler becomes resolvable through all of them. Middlewares and validators are
+            // named after their type, so several of them stand side by side for ResolveAll.
             foreach (var type in options.MiddlewareTypes)
             {
                 foreach (var inter in type.GetInterfaces())
                 {
-                    services.Register(inter, type);
+                    services.Register(inter, type, type.FullName);
                 }
             }
 
@@ -58,7 +59,7 @@ namespace Syvalor.Libs.Mediator.Extensions
             // ResolveAll<AbstractValidator<T>> finds them later.
             foreach (var type in options.ValidatorTypes)
             {
-                services.Register(type.BaseType, type);
+                services.Register(type.BaseType, type, type.FullName);
             }
 
             services.Register<ICommandMediator, CommandMediator>();
