@@ -4,14 +4,19 @@ using System.Windows.Input;
 namespace Metro.WPFReportViewer.Controls
 {
     /// <summary>
-    /// Parameterless command. A null canExecute means the command can always execute.
+    /// Parameterless command. A null canExecute means the command can always execute; WPF
+    /// re-queries it whenever the command manager suggests.
     /// </summary>
     class DelegateCommand : ICommand
     {
         private readonly Action _action;
         private readonly Func<bool> _canExecute;
 
-        public event EventHandler CanExecuteChanged;
+        public event EventHandler CanExecuteChanged
+        {
+            add => CommandManager.RequerySuggested += value;
+            remove => CommandManager.RequerySuggested -= value;
+        }
 
         public DelegateCommand(Action action, Func<bool> canExecute = null)
         {
@@ -21,7 +26,6 @@ namespace Metro.WPFReportViewer.Controls
 
         public bool CanExecute(object parameter)
         {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
             return _canExecute == null || _canExecute();
         }
 

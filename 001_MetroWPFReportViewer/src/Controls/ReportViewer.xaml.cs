@@ -237,8 +237,8 @@ namespace Metro.WPFReportViewer.Controls
         }
 
         /// <summary>
-        /// Parameters are applied when a collection is assigned, when it later changes and when
-        /// ReportPath changes.
+        /// Parameters are applied when a collection is assigned, when it later changes while still
+        /// assigned, and when ReportPath changes.
         /// </summary>
         private static void OnReportParametersChanged(DependencyObject dObj, DependencyPropertyChangedEventArgs args)
         {
@@ -258,6 +258,10 @@ namespace Metro.WPFReportViewer.Controls
 
             reportViewer.Parameters.CollectionChanged += (Obj, props) =>
             {
+                if (Obj != reportViewer.Parameters)
+                {
+                    return;
+                }
                 reportViewer.WFReportViewer.LocalReport.SetParameters(Obj as ObservableCollection<ReportParameter>);
                 reportViewer.Refresh();
             };
@@ -284,6 +288,10 @@ namespace Metro.WPFReportViewer.Controls
             // Clearing and refilling keeps LocalReport.DataSources an exact copy of the bound
             // collection, with no leftovers from earlier loads.
             reportViewer.WFReportViewer.LocalReport.DataSources.Clear();
+            if (reportViewer.DataSource == null)
+            {
+                return;
+            }
 
             foreach (var ds in reportViewer.DataSource)
             {
@@ -291,9 +299,13 @@ namespace Metro.WPFReportViewer.Controls
             }
 
             // Later changes to the same collection rebuild the sources the same way and then
-            // refresh through DataSourceChanged.
+            // refresh through DataSourceChanged, as long as it is still the bound collection.
             reportViewer.DataSource.CollectionChanged += (sender, a) =>
             {
+                if (sender != reportViewer.DataSource)
+                {
+                    return;
+                }
                 reportViewer.WFReportViewer.LocalReport.DataSources.Clear();
 
                 foreach (var ds in reportViewer.DataSource)
@@ -325,7 +337,7 @@ namespace Metro.WPFReportViewer.Controls
 
         public void ZoomIn(object sender, RoutedEventArgs args)
         {
-            WFReportViewer.ZoomMode = ZoomMode.PageWidth;
+            WFReportViewer.ZoomMode = ZoomMode.Percent;
             // Zoom moves in steps of 25, and no step is taken at 500 or above. From 100, three
             // ZoomIn clicks give 175.
             if (WFReportViewer.ZoomPercent >= 500)
@@ -338,7 +350,7 @@ namespace Metro.WPFReportViewer.Controls
 
         public void ZoomOut(object sender, RoutedEventArgs args)
         {
-            WFReportViewer.ZoomMode = ZoomMode.PageWidth;
+            WFReportViewer.ZoomMode = ZoomMode.Percent;
             // No step is taken at 25 or below. From 100, three ZoomOut clicks give 25.
             if (WFReportViewer.ZoomPercent <= 25)
             {
