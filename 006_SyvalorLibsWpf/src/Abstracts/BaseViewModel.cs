@@ -109,21 +109,20 @@ namespace Syvalor.Libs.Wpf.Abstracts
         private void Notificate(string message, NotificationType type = NotificationType.Information,
             string notificationArea = null, string title = null, int? notificationOpenTimeInSeconds = null)
         {
-            // The title argument is replaced for these four types, so it only reaches the popup
-            // for any other type.
+            // Without a title argument these four types get a default title.
             switch (type)
             {
                 case NotificationType.Error:
-                    title = "Erro";
+                    title = title ?? "Erro";
                     break;
                 case NotificationType.Warning:
-                    title = "Aviso";
+                    title = title ?? "Aviso";
                     break;
                 case NotificationType.Success:
-                    title = "Sucesso";
+                    title = title ?? "Sucesso";
                     break;
                 case NotificationType.Information:
-                    title = "Informação";
+                    title = title ?? "Informação";
                     break;
             }
 
@@ -140,9 +139,8 @@ namespace Syvalor.Libs.Wpf.Abstracts
         private void Notificate(string[] messages, NotificationType type = NotificationType.Information,
             string notificationArea = null, string title = null, int? notificationOpenTimeInSeconds = null)
         {
-            // Messages are joined one per line. An empty array makes Aggregate throw
-            // InvalidOperationException.
-            Notificate(messages.Aggregate((a, b) => $"{a}\n{b}"), type, notificationArea, title, notificationOpenTimeInSeconds);
+            // Messages are joined one per line; an empty array gives an empty message.
+            Notificate(string.Join("\n", messages), type, notificationArea, title, notificationOpenTimeInSeconds);
         }
 
         protected void NotificateError(string message, string notificationArea = null, string title = null, int? notificationOpenTimeInSeconds = null)

@@ -14,10 +14,10 @@ namespace Syvalor.Libs.Wpf.Converters
         {
             try
             {
-                // A null or non-comparable value returns the boolean true, not a Visibility.
+                // A null or non-comparable value leaves the element visible.
                 var comparable = value as IComparable;
                 if (comparable == null)
-                    return true;
+                    return Visibility.Visible;
 
                 switch (Conditional)
                 {
@@ -41,9 +41,9 @@ namespace Syvalor.Libs.Wpf.Converters
                     case ConditionalOperator.NotEquals:
                         return comparable.CompareTo(parameter) != 0 ? Visibility.Visible : Visibility.Collapsed;
 
-                    // Operators not listed here return the boolean true.
+                    // Operators not listed here leave the element visible.
                     default:
-                        return true;
+                        return Visibility.Visible;
 
                 }
             }

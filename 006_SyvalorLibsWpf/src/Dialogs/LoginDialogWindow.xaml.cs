@@ -110,14 +110,27 @@ namespace Syvalor.Libs.Wpf.Dialogs
             InitializeComponent();
 
             // The TextBox updates Username on every keystroke, so each change asks the provider
-            // for suggestions and replaces Users; with no provider the list stays as it is.
+            // for suggestions and replaces Users; with no provider the list stays as it is. An
+            // answer for text that has changed since is dropped, and provider errors are logged.
             PropertyChanged += async (sender, args) =>
             {
                 if (args.PropertyName != nameof(Username))
                     return;
 
-                if (UsersProvider != null)
-                    Users = await UsersProvider.GetUsers(Username);
+                try
+                {
+                    var username = Username;
+                    if (UsersProvider != null)
+                    {
+                        var users = await UsersProvider.GetUsers(username);
+                        if (username == Username)
+                            Users = users;
+                    }
+                }
+                catch (Exception e)
+                {
+                    e.ToLog();
+                }
             };
         }
 

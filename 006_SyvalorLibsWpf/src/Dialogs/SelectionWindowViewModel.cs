@@ -27,6 +27,7 @@ namespace Syvalor.Libs.Wpf.Dialogs
         /// </summary>
         private int _pageSize = 50;
         private int _actualPage = 1;
+        private int _ultimaBusca;
 
         Window Owner { get; set; }
 
@@ -143,17 +144,21 @@ namespace Syvalor.Libs.Wpf.Dialogs
         }
 
         /// <summary>
-        /// Provider errors are logged and swallowed, and Items keeps its previous list. Charging is
-        /// reset whether or not the search succeeded.
+        /// Provider errors are logged and swallowed, and Items keeps its previous list. Only the
+        /// latest search sets Items, and Charging is reset when it ends, whether or not it
+        /// succeeded.
         /// </summary>
         private async void ConfirmarFiltro(int skip, int take, string texto)
         {
+            var busca = ++_ultimaBusca;
             try
             {
                 Charging = true;
                 // The provider runs on the thread pool; the assignment after await runs back on
                 // the UI context.
-                Items = await Task.Run(() => _provider.Search(texto, skip, take));
+                var items = await Task.Run(() => _provider.Search(texto, skip, take));
+                if (busca == _ultimaBusca)
+                    Items = items;
             }
             catch (Exception e)
             {
@@ -161,7 +166,8 @@ namespace Syvalor.Libs.Wpf.Dialogs
             }
             finally
             {
-                Charging = false;
+                if (busca == _ultimaBusca)
+                    Charging = false;
             }
         }
 

@@ -61,7 +61,8 @@ namespace Syvalor.Libs.Wpf.Helpers
         {
             if (!(sender is DataGrid dataGrid)) return;
 
-            if (e.ClipboardRowContent != null)
+            // With no current cell the row is copied whole.
+            if (e.ClipboardRowContent != null && dataGrid.CurrentCell.Column != null)
             {
                 // DisplayIndex is used because row clipboard content follows the displayed column
                 // order, not the declaration order.

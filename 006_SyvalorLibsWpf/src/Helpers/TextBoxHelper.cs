@@ -375,7 +375,11 @@ namespace Syvalor.Libs.Wpf.Helpers
 
                 txtBox.Text = selectedItem.Display;
             }
-            else txtBox.Text = "";
+            else
+            {
+                SetSelectedItemValue(txtBox, null);
+                txtBox.Text = "";
+            }
 
             txtBox.TextChanged += SelectionWindowTextChanged;
         }));
@@ -505,7 +509,8 @@ namespace Syvalor.Libs.Wpf.Helpers
             var watermark = MahApps.Metro.Controls.TextBoxHelper.GetWatermark(textBox);
             var campo = GetCampo(textBox);
 
-            if (RequiredFieldManager.Instance.IsRequired(GetFormulario(textBox), string.IsNullOrEmpty(campo) ? watermark : campo))
+            // A watermark already marked on an earlier load is left as it is.
+            if (watermark?.EndsWith(" *") != true && RequiredFieldManager.Instance.IsRequired(GetFormulario(textBox), string.IsNullOrEmpty(campo) ? watermark : campo))
                 MahApps.Metro.Controls.TextBoxHelper.SetWatermark(textBox, !string.IsNullOrEmpty(watermark) ? $"{watermark} *" : "");
         }
     }

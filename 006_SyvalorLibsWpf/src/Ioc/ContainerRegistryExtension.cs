@@ -11,10 +11,10 @@ namespace Syvalor.Libs.Wpf.Ioc
         public static void RegisterSyvalor(this IContainerRegistry containerRegistry, Action<SyvalorOptionsBuilder> configureOptions = null)
         {
             containerRegistry.Register<GerenciadorDeConfiguracoes>();
+            containerRegistry.Register<IDialogManager, Services.DialogManager>();
 
-
-            // Without a configure action, neither NotificationOptions nor IDialogManager is
-            // registered.
+            // Without a configure action NotificationOptions is not registered, and the dialog
+            // manager gets one with the default area and open time.
             if (configureOptions != null)
             {
                 var builder = new SyvalorOptionsBuilder();
@@ -24,9 +24,6 @@ namespace Syvalor.Libs.Wpf.Ioc
                 if (options.NotificationOptions != null)
                 {
                     containerRegistry.RegisterInstance(options.NotificationOptions);
-                    // IDialogManager is registered only when notifications were configured;
-                    // otherwise resolving it fails.
-                    containerRegistry.Register<IDialogManager, Services.DialogManager>();
                 }
                 else containerRegistry.RegisterInstance(new NotificationOptions());
             }

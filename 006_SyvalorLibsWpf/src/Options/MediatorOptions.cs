@@ -43,11 +43,9 @@ namespace Syvalor.Libs.Wpf.Options
                         return false;
                 }
 
-                // This checks the generic arguments of interfaces across all candidate types, not
-                // just the current candidate, so the result is the same for every non-ignored
-                // type.
-                var genericos = types
-                .SelectMany(x => x.GetInterfaces())
+                // The generic arguments of the candidate's own interfaces are checked.
+                var genericos = candidate
+                .GetInterfaces()
                 .SelectMany(x => x.GetGenericArguments())
                 .ToList();
 

@@ -5,8 +5,8 @@ namespace Syvalor.Libs.Wpf.Options
     public class NotificationOptions
     {
         /// <summary>
-        /// Defaults apply only to NotificationOptions created directly; the builder overwrites both
-        /// values.
+        /// Defaults apply to NotificationOptions created directly; the builder keeps the 30-second
+        /// open time unless NotificationOpenTime is called.
         /// </summary>
         internal string AreaName { get; set; } = string.Empty;
         internal TimeSpan OpenTime { get; set; } = TimeSpan.FromSeconds(30);
@@ -15,7 +15,7 @@ namespace Syvalor.Libs.Wpf.Options
     public class NotificationOptionsBuilder
     {
         private string _areaName;
-        private TimeSpan _openTime;
+        private TimeSpan _openTime = TimeSpan.FromSeconds(30);
 
         public NotificationOptionsBuilder NotificationArea(string areaName)
         {
@@ -31,7 +31,7 @@ namespace Syvalor.Libs.Wpf.Options
 
         internal NotificationOptions Build()
         {
-            // Unset builder fields give a null AreaName and a zero OpenTime.
+            // An unset area name gives a null AreaName.
             return new NotificationOptions
             {
                 AreaName = _areaName,

@@ -281,7 +281,7 @@ namespace Syvalor.Libs.Wpf.Services
                     .Select(x => new
                     {
                         Type = x.Type,
-                        Message = x.Messages.Aggregate((a, b) => $"{a}\n{b}")
+                        Message = string.Join("\n", x.Messages)
                     }).ToList<object>(),
                 WindowStartupLocation = WindowStartupLocation.CenterScreen
             };

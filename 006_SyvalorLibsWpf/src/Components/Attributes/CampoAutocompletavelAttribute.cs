@@ -3,7 +3,7 @@ namespace Syvalor.Libs.Wpf.Components.Attributes
     /// <summary>
     /// Carries the display and selected-value member paths given at construction.
     /// </summary>
-    public class CampoAutocompletavelAttribute
+    public class CampoAutocompletavelAttribute : System.Attribute
     {
         public CampoAutocompletavelAttribute(string dysplayPath, string selectedValuePath)
         {
