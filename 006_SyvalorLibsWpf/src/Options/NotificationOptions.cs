@@ -15,7 +15,7 @@ namespace Syvalor.Libs.Wpf.Options
     public class NotificationOptionsBuilder
     {
         private string _areaName;
-        private TimeSpan _openTime = TimeSpan.FromSeconds(30);
+        private TimeSpan _openTime = new NotificationOptions().OpenTime;
 
         public NotificationOptionsBuilder NotificationArea(string areaName)
         {
