@@ -61,8 +61,8 @@ namespace Syvalor.Libs.Validator.Abstracts
         /// </summary>
         public IEnumerable<string> Validate(T owner)
         {
-            var properttyMessages = _properties.SelectMany(property => property.Validate(owner)).Where(property => property != null);
-            foreach (var message in properttyMessages)
+            var propertyMessages = _properties.SelectMany(property => property.Validate(owner)).Where(property => property != null);
+            foreach (var message in propertyMessages)
                 yield return message;
 
             var validationMessages = _validations.Select(validation => validation.Invoke(owner)).Where(message => message is not null);

@@ -59,16 +59,16 @@ namespace Syvalor.Libs.Validator.Classes
 
             // Name must match a public instance property of Owner; a null collection makes the
             // foreach below throw.
-            var cv = typeof(Owner).GetProperty(Name).GetValue(owner) as IEnumerable<PropertyType>;
+            var collection = typeof(Owner).GetProperty(Name).GetValue(owner) as IEnumerable<PropertyType>;
 
             // Messages come per item: all rules for the first item, then its validators, then the
             // next item.
-            foreach (var item in cv)
+            foreach (var item in collection)
             {
                 //property rules
-                foreach (var result in Rules)
+                foreach (var rule in Rules)
                 {
-                    var message = result.Validate(item);
+                    var message = rule.Validate(item);
                     if (message is not null) yield return message;
                 }
 

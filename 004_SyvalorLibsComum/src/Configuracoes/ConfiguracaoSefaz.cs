@@ -16,7 +16,7 @@ namespace Syvalor.Libs.Comum.Configuracoes
         private ETipoAmbiente _ambienteCTe = ETipoAmbiente.Homologacao;
         private ETipoAmbiente _ambienteMDFe = ETipoAmbiente.Homologacao;
         private EVersaoNFe _versao = EVersaoNFe.Ve400;
-        private EVersaoCTe _vercaoCTe = EVersaoCTe.Ve300;
+        private EVersaoCTe _versaoCTe = EVersaoCTe.Ve300;
         private EVersaoMDFe _versaoMDFe = EVersaoMDFe.Ve300;
         private EEstado _uf;
         /// <summary>
@@ -130,10 +130,10 @@ namespace Syvalor.Libs.Comum.Configuracoes
 
         public EVersaoCTe VersaoCTe
         {
-            get => _vercaoCTe;
+            get => _versaoCTe;
             set
             {
-                _vercaoCTe = value;
+                _versaoCTe = value;
                 this.NotifyPropertyChanged(x => x.VersaoCTe);
             }
         }

@@ -56,8 +56,7 @@ namespace Syvalor.Libs.Comum.Extensoes
                 }
                 else if (char.IsUpper(item))
                 {
-                    var x = "_" + char.ToLower(item);
-                    result += x;
+                    result += "_" + char.ToLower(item);
                 }
                 else
                     result += item;

@@ -155,14 +155,13 @@ namespace Syvalor.Libs.Wpf.Helpers
                 textBox.TextChanged += SelectionWindowTextChanged;
                 MahApps.Metro.Controls.TextBoxHelper.SetButtonCommand(textBox, new DelegateCommand<TextBox>(sender =>
                 {
-                    var senderx = sender as TextBox;
-                    if (senderx == null) return;
+                    if (sender == null) return;
 
-                    var provider = GetSelectionProvider(senderx);
+                    var provider = GetSelectionProvider(sender);
                     if (provider == null) return;
 
                     var datacontext = new SelectionWindowViewModel(provider);
-                    var ownerwindow = GetOwnerWindow(senderx);
+                    var ownerwindow = GetOwnerWindow(sender);
 
                     var window = new SelectionWindow(sender.Text, GetSelectionWindowTitle(sender), MahApps.Metro.Controls.TextBoxHelper.GetWatermark(sender))
                     {

@@ -23,7 +23,7 @@ namespace Syvalor.Libs.Wpf.Services
     internal class DialogManager : IDialogManager
     {
         private readonly INotificationManager _notificationsManager;
-        private readonly NotificationOptions _syvalorOptions;
+        private readonly NotificationOptions _notificationOptions;
         private readonly GerenciadorDeConfiguracoes _gerenciadorConfiguracoes;
         private readonly IContainerExtension _container;
         /// <summary>
@@ -35,13 +35,13 @@ namespace Syvalor.Libs.Wpf.Services
 
         public DialogManager(
             IContainerExtension container,
-            NotificationOptions syvalorOptions,
+            NotificationOptions notificationOptions,
             GerenciadorDeConfiguracoes gerenciadorConfiguracoes)
         {
             // Created here rather than resolved from the container, so every DialogManager
             // instance has its own notification manager.
             _notificationsManager = new NotificationManager();
-            _syvalorOptions = syvalorOptions;
+            _notificationOptions = notificationOptions;
 
             _gerenciadorConfiguracoes = gerenciadorConfiguracoes;
             _container = container;
@@ -65,8 +65,8 @@ namespace Syvalor.Libs.Wpf.Services
 
             _notificationsManager.Show(
                item: new NotificationContent { Title = title, Message = message, Type = Notifications.Wpf.NotificationType.Error },
-               areaName: areaName ?? _syvalorOptions.AreaName,
-               expirationTime: _syvalorOptions.OpenTime);
+               areaName: areaName ?? _notificationOptions.AreaName,
+               expirationTime: _notificationOptions.OpenTime);
         }
 
         public void ShowInformation(string message, string title = "Informaçao", string areaName = null)
@@ -85,8 +85,8 @@ namespace Syvalor.Libs.Wpf.Services
 
             _notificationsManager.Show(
                item: new NotificationContent { Title = title, Message = message, Type = Notifications.Wpf.NotificationType.Information },
-               areaName: areaName ?? _syvalorOptions.AreaName,
-               expirationTime: _syvalorOptions.OpenTime);
+               areaName: areaName ?? _notificationOptions.AreaName,
+               expirationTime: _notificationOptions.OpenTime);
         }
 
         public void ShowSuccess(string message, string title = "Sucesso", string areaName = null)
@@ -105,8 +105,8 @@ namespace Syvalor.Libs.Wpf.Services
 
             _notificationsManager.Show(
                item: new NotificationContent { Title = title, Message = message, Type = Notifications.Wpf.NotificationType.Success },
-               areaName: areaName ?? _syvalorOptions.AreaName,
-               expirationTime: _syvalorOptions.OpenTime);
+               areaName: areaName ?? _notificationOptions.AreaName,
+               expirationTime: _notificationOptions.OpenTime);
         }
 
         public ProgressDialogController ShowProgress(string message, string title = "Executando", Window owner = null)
@@ -198,8 +198,8 @@ namespace Syvalor.Libs.Wpf.Services
 
             _notificationsManager.Show(
                item: new NotificationContent { Title = title, Message = message, Type = Notifications.Wpf.NotificationType.Warning },
-               areaName: areaName ?? _syvalorOptions.AreaName,
-               expirationTime: _syvalorOptions.OpenTime);
+               areaName: areaName ?? _notificationOptions.AreaName,
+               expirationTime: _notificationOptions.OpenTime);
         }
 
         public void ShowRequiredFieldsWindowOnAssemblyOf<T>()
