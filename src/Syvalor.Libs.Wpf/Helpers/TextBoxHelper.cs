@@ -204,7 +204,7 @@ namespace Syvalor.Libs.Wpf.Helpers
             {
                 textBox.TextChanged -= SelectionWindowTextChanged;
                 MahApps.Metro.Controls.TextBoxHelper.SetButtonCommand(textBox, (ICommand)null);
-                MahApps.Metro.Controls.TextBoxHelper.SetButtonCommandParameter(textBox, (object)null);
+                MahApps.Metro.Controls.TextBoxHelper.SetButtonCommandParameter(textBox, null);
             }
         }
 

@@ -12,7 +12,7 @@ namespace Syvalor.Libs.Wpf.Options
         /// Handler types collected by the builder; the list is shared, not copied, into the built
         /// options.
         /// </summary>
-        internal ICollection<Type> HanlderTypes { get; set; }
+        internal ICollection<Type> HandlerTypes { get; set; }
 
     }
 
@@ -78,7 +78,7 @@ namespace Syvalor.Libs.Wpf.Options
         {
             return new MediatorOptions
             {
-                HanlderTypes = _handlerTypes,
+                HandlerTypes = _handlerTypes,
                 IsConfigured = true
             };
         }
